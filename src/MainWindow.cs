@@ -22,12 +22,12 @@ namespace WPF_Crosshairs
             // Runs once: the handler detaches itself first, so later layout passes do not attach
             // the mouse handlers again. The plot panel is looked up only after the first layout
             // because the chart builds its visual tree then.
-            var CA = RadChart1.DefaultView.ChartArea.ChildrenOfType<Telerik.Windows.Controls.Charting.ClipPanel>().FirstOrDefault();
+            var plotAreaPanel = RadChart1.DefaultView.ChartArea.ChildrenOfType<Telerik.Windows.Controls.Charting.ClipPanel>().FirstOrDefault();
             // The handlers go on the clip panel, so the guide lines show only while the pointer is
             // over the plot area and not over the axes or legend.
-            CA.MouseEnter += new MouseEventHandler(plotAreaPanel_MouseEnter);
-            CA.MouseMove += new MouseEventHandler(PlotArea_MouseMove);
-            CA.MouseLeave += new MouseEventHandler(plotAreaPanel_MouseLeave);
+            plotAreaPanel.MouseEnter += new MouseEventHandler(plotAreaPanel_MouseEnter);
+            plotAreaPanel.MouseMove += new MouseEventHandler(PlotArea_MouseMove);
+            plotAreaPanel.MouseLeave += new MouseEventHandler(plotAreaPanel_MouseLeave);
         }
 
         /// <summary>
