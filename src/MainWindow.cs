@@ -54,12 +54,12 @@ namespace WPF_Crosshairs
             Telerik.Windows.Controls.Charting.ClipPanel panel = sender as Telerik.Windows.Controls.Charting.ClipPanel;
             // The position is taken relative to the panel, because the axis conversion below works
             // on plot-area pixels.
-            Point clickPoint = e.GetPosition(panel);
+            Point mousePosition = e.GetPosition(panel);
 
             // The results are stored as data coordinates, so the guide lines stay on the same data
             // point when the chart is resized.
-            double x = this.RadChart1.DefaultView.ChartArea.AxisX.ConvertPhysicalUnitsToData(clickPoint.X);
-            double y = this.RadChart1.DefaultView.ChartArea.AxisY.ConvertPhysicalUnitsToData(clickPoint.Y);
+            double x = this.RadChart1.DefaultView.ChartArea.AxisX.ConvertPhysicalUnitsToData(mousePosition.X);
+            double y = this.RadChart1.DefaultView.ChartArea.AxisY.ConvertPhysicalUnitsToData(mousePosition.Y);
 
             (this.DataContext as ViewModel).X = x;
             (this.DataContext as ViewModel).Y = y;
