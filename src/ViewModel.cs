@@ -64,17 +64,17 @@ namespace WPF_Crosshairs
         /// </summary>
         private List<ChartData> GetData()
         {
-            List<ChartData> Data = new List<ChartData>();
+            List<ChartData> points = new List<ChartData>();
 
-            Data.Add(new ChartData { YValue = 10 });
-            Data.Add(new ChartData { YValue = 20 });
-            Data.Add(new ChartData { YValue = 11 });
-            Data.Add(new ChartData { YValue = 12 });
-            Data.Add(new ChartData { YValue = 5 });
-            Data.Add(new ChartData { YValue = 7 });
-            Data.Add(new ChartData { YValue = 11 });
-            Data.Add(new ChartData { YValue = 13 });
-            return Data;
+            points.Add(new ChartData { YValue = 10 });
+            points.Add(new ChartData { YValue = 20 });
+            points.Add(new ChartData { YValue = 11 });
+            points.Add(new ChartData { YValue = 12 });
+            points.Add(new ChartData { YValue = 5 });
+            points.Add(new ChartData { YValue = 7 });
+            points.Add(new ChartData { YValue = 11 });
+            points.Add(new ChartData { YValue = 13 });
+            return points;
         }
     }
 
